@@ -17,6 +17,7 @@ public class General : MonoBehaviour {
 
     public GameObject Pausepanel;
     public GameObject FailedPanel;
+    public GameObject CompletePanel;
     public Text Coins;
 
     public static bool complete;
@@ -107,16 +108,31 @@ public class General : MonoBehaviour {
         timer = 1;
         complete = false;
         failed = false;
-        // The int overload of Random.Range excludes the upper bound, so this yields 1 to 8 and
-        // case 9 below is never reached.
-        materialcounter = UnityEngine.Random.Range(1, 9);
+        // The int overload of Random.Range excludes the upper bound, so this yields 1 to 9.
+        materialcounter = UnityEngine.Random.Range(1, 10);
 
         nextbool = false;
 
 
-        // A very large value keeps timed levels from meeting their goal until the level's real
-        // time target is assigned elsewhere.
+        // A very large value keeps timed levels from meeting their goal; a level then gets the
+        // goal its MainMenu text names: seconds, coins or distance, by its kind.
         timertocomplete = 1000000;
+        if (MainMenu.levelNumber > 0)
+        {
+            float goal = new float[] { 30, 20, 100, 60, 50, 250, 150, 100, 400, 180, 150, 500, 240, 200, 400 }[MainMenu.levelNumber - 1];
+            if (MainMenu.levelNumber % 3 == 1)
+            {
+                timertocomplete = goal;
+            }
+            else if (MainMenu.levelNumber % 3 == 2)
+            {
+                coinstocomplete = (int)goal;
+            }
+            else
+            {
+                distancetocomplete = goal;
+            }
+        }
 
         switch (materialcounter)
             {
@@ -273,6 +289,7 @@ public class General : MonoBehaviour {
                
                 Time.timeScale = 0;
                 Time.timeScale = 0;
+                CompletePanel.SetActive(true);
 
                 // Unlocks level N+1 by writing the key "Level" + (N+1); level 15 unlocks nothing.
                 if (MainMenu.levelNumber == 1)

@@ -85,11 +85,11 @@ public class InstantiationScript : MonoBehaviour {
 	void Update ()
     {
 
-        // Elapsed run time; levels 1, 4, 5, 10 and 13 finish once it reaches
+        // Elapsed run time; levels 1, 4, 7, 10 and 13 finish once it reaches
         // General.timertocomplete.
         leveltimer += Time.deltaTime;
 
-        if(MainMenu.levelNumber == 1 || MainMenu.levelNumber == 4 || MainMenu.levelNumber == 5 || MainMenu.levelNumber == 10 || MainMenu.levelNumber == 13)
+        if(MainMenu.levelNumber == 1 || MainMenu.levelNumber == 4 || MainMenu.levelNumber == 7 || MainMenu.levelNumber == 10 || MainMenu.levelNumber == 13)
         {
 
             if (leveltimer >= General.timertocomplete)

@@ -28,7 +28,8 @@ public class Magnet : MonoBehaviour {
             magsound.GetComponent<AudioSource>().Play();
 
             Instantiate(mageffect, magpoint.transform.position, mageffect.transform.rotation);
-            // Duration comes from the saved "magnettimer" value, which is 0 if it was never saved.
+            // Duration comes from the saved "magnettimer" value, which the main menu starts and
+            // upgrades.
             Coin.magnet = true;
 
             Coin.magnettimer = PlayerPrefs.GetFloat("magnettimer");

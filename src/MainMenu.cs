@@ -92,6 +92,15 @@ public class MainMenu : MonoBehaviour
 
         }
 
+        // Starting boost and magnet lengths and health pickup heal, until the Upgrades panel
+        // raises them.
+        if (!PlayerPrefs.HasKey("boosttimer"))
+        {
+            PlayerPrefs.SetFloat("boosttimer", 5);
+            PlayerPrefs.SetFloat("magnettimer", 10);
+            PlayerPrefs.SetFloat("healthtimer", 20);
+        }
+
         // Applies the slider's starting value so the volume matches the slider before the player
         // touches it.
         AudioListener.volume = Volume.GetComponent<Slider>().value;
@@ -610,6 +619,31 @@ public class MainMenu : MonoBehaviour
 	{
         UpgradesPanel.SetActive(true);
 	}
+
+	//upgrades panel buttons: 200 coins each, checked before spending
+    public void UpgradeBoost()
+    {
+        BuyUpgrade("boosttimer", 2);
+    }
+
+    public void UpgradeMagnet()
+    {
+        BuyUpgrade("magnettimer", 5);
+    }
+
+    public void UpgradeHealth()
+    {
+        BuyUpgrade("healthtimer", 10);
+    }
+
+    void BuyUpgrade(string key, float step)
+    {
+        if (PlayerPrefs.GetInt("totalcoins") >= 200)
+        {
+            PlayerPrefs.SetFloat(key, PlayerPrefs.GetFloat(key) + step);
+            PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") - 200);
+        }
+    }
 
 	//shop button
 

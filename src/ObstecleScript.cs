@@ -22,10 +22,10 @@ public class ObstecleScript : MonoBehaviour {
         if (Shield.active == true)
         {
 
-            // This loop only disables the colliders; it never counts timer down, so the shield
-            // ends only when other code lowers it.
+            // The colliders stay off while the timer counts down the shield's length.
             if (timer > 0)
             {
+                timer -= Time.deltaTime;
 
                 for (int i = 0; i < LevelObstacles.Length; i++)
                 {

@@ -141,12 +141,12 @@ public class PlayerController : MonoBehaviour {
 
     void OnTriggerEnter (Collider col)
     {
-        // Hitting a barrier only triggers a short slowdown in PlayerControllers; health is not
-        // changed here.
+        // Hitting a barrier takes 10 health and triggers a short slowdown in PlayerControllers.
         if (col.gameObject.tag == "barrier")
         {
             hitsound.GetComponent<AudioSource>().Play();
             PlayerControllers.slowww = true;
+            health -= 10;
         }
 
         if (col.gameObject.tag == "duzz")
