@@ -136,8 +136,8 @@ public static class Host
                 rider.GetComponent<PlayerController>().hitsound = Obj("hitsound", "Untagged", typeof(AudioSource));
                 rider.GetComponent<PlayerControllers>().player = Child(rider, Obj("player", "Untagged", typeof(Animator)), 0);
                 Add<General>().MainObject = rider;
-                Pipe("start");
                 var spawner = rider.GetComponent<InstantiationScript>();
+                spawner.start = Pipe("start");
                 spawner.pipe1 = Engine.Prefab(Pipe("pipe1"));
                 spawner.pipe2 = Engine.Prefab(Pipe("pipe2"));
                 spawner.pipe3 = Engine.Prefab(Pipe("pipe3"));
