@@ -33,15 +33,7 @@ public class Player_Controller : MonoBehaviour {
 
 	void OnTriggerEnter (Collider col)
 	{
-		if (col.gameObject.tag == "slide1") {
-			slide1 = true;
-		}
-		if (col.gameObject.tag == "slide2") {
-			slide2 = true;
-		}
-		if (col.gameObject.tag == "slide3") {
-			slide3 = true;
-		}
+		MarkSlide (col, true);
 
 		// Tube 1 is always owned; the others use the keys General_Script's Buy methods write.
 		if (col.gameObject.tag == "tube1") {
@@ -63,14 +55,19 @@ public class Player_Controller : MonoBehaviour {
 
 	void OnTriggerExit (Collider col)
 	{
+		MarkSlide (col, false);
+	}
+
+	void MarkSlide (Collider col, bool inside)
+	{
 		if (col.gameObject.tag == "slide1") {
-			slide1 = false;
+			slide1 = inside;
 		}
 		if (col.gameObject.tag == "slide2") {
-			slide2 = false;
+			slide2 = inside;
 		}
 		if (col.gameObject.tag == "slide3") {
-			slide3 = false;
+			slide3 = inside;
 		}
 	}
 

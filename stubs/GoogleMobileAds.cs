@@ -53,6 +53,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
+    // Loads at once; showing it prints and closes it.
     public class InterstitialAd
     {
         bool loaded;
@@ -76,42 +77,30 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
-            Console.WriteLine("interstitial shown");
+            Console.WriteLine(GetType().Name + " shown");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
+            Watched();
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        protected virtual void Watched() { }
     }
 
-    public class RewardBasedVideoAd
+    // Shown as an interstitial is, and watched to the end: started and rewarded before it closes.
+    public class RewardBasedVideoAd : InterstitialAd
     {
         public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
-        bool loaded;
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdStarted;
         public event EventHandler<Reward> OnAdRewarded;
-        public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        public void LoadAd(AdRequest request, string adUnitId)
+        RewardBasedVideoAd() : base(null) { }
+
+        public void LoadAd(AdRequest request, string adUnitId) => LoadAd(request);
+
+        protected override void Watched()
         {
-            loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
-        }
-
-        public bool IsLoaded() => loaded;
-
-        // Watched to the end: opened, started, rewarded, closed.
-        public void Show()
-        {
-            if (!loaded) return;
-            loaded = false;
-            Console.WriteLine("rewarded video shown");
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdStarted?.Invoke(this, EventArgs.Empty);
             OnAdRewarded?.Invoke(this, new Reward());
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 }

@@ -123,11 +123,11 @@ public class MenuTests : Play
         menu += Output("run 2.6");
         Assert.Equal(5, Application.loadedLevel);
         Assert.Contains("banner MediumRectangle shown", menu);
-        Assert.DoesNotContain("interstitial shown", menu);
+        Assert.DoesNotContain("InterstitialAd shown", menu);
 
         string play = Output("load 0", "click MainMenu.Level1", "click MainMenu.FinalPlay", "run 6");
         Assert.Equal(1, Application.loadedLevel);
-        Assert.Contains("interstitial shown", play);
+        Assert.Contains("InterstitialAd shown", play);
     }
 
     [Fact]
@@ -189,9 +189,9 @@ public class MenuTests : Play
         Assert.Single(Engine.objects, o => o.GetComponent<GoogleMobileAdsManager>() != null);
         GoogleMobileAdsManager ads = GoogleMobileAdsManager.Instance;
         Assert.True(ads.interstitial.IsLoaded());
-        Assert.Contains("interstitial shown", Output("click GoogleMobileAdsManager.ShowInterstitial"));
+        Assert.Contains("InterstitialAd shown", Output("click GoogleMobileAdsManager.ShowInterstitial"));
         Assert.True(ads.interstitial.IsLoaded());
-        Assert.Contains("rewarded video shown", Output("click GoogleMobileAdsManager.ShowRewardBasedVideo"));
+        Assert.Contains("RewardBasedVideoAd shown", Output("click GoogleMobileAdsManager.ShowRewardBasedVideo"));
         Assert.True(ads.rewardBasedVideo.IsLoaded());
     }
 }
