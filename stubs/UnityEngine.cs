@@ -247,7 +247,6 @@ namespace UnityEngine
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
         {
@@ -374,7 +373,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public void SetBool(string name, bool value) => bools[name] = value;
     }
 
