@@ -395,14 +395,14 @@ public class General : MonoBehaviour {
     public void RestartButton()
     {
         // Coins are banked before reloading because PlayerController.coins belongs to the run
-        // being discarded.
-        PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + PlayerController.coins);
+        // being discarded; a failed run has banked them already.
+        if (!score) PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + PlayerController.coins);
         Application.LoadLevel(Application.loadedLevel);
     }
 
     public void NextButton()
     {
-        PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + PlayerController.coins);
+        if (!score) PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + PlayerController.coins);
         nextbool = true;
         // Level 0 loads the main menu through the loading scene (index 2), with nextbool asking it
         // to move to the next level.
@@ -413,7 +413,7 @@ public class General : MonoBehaviour {
 
     public void MainMenuButton()
     {
-        PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + PlayerController.coins);
+        if (!score) PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + PlayerController.coins);
         MainMenu.leveltoload = 0;
         Application.LoadLevel(2);
     }

@@ -258,6 +258,7 @@ public class Park_Selection : MonoBehaviour {
 	#region RewardedVideo
 	public void StaticAd()
 	{
+		GoogleMobileAdsManager.Instance.ShowAdmobUnity();
 	}
 
 

@@ -193,5 +193,7 @@ public class MenuTests : Play
         Assert.True(ads.interstitial.IsLoaded());
         Assert.Contains("RewardBasedVideoAd shown", Output("click GoogleMobileAdsManager.ShowRewardBasedVideo"));
         Assert.True(ads.rewardBasedVideo.IsLoaded());
+        Assert.Contains("InterstitialAd shown", Output("load 5", "click Park_Selection.StaticAd"));
+        Assert.True(ads.interstitial.IsLoaded());
     }
 }

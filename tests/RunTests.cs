@@ -139,6 +139,8 @@ public class RunTests : Play
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(1, Coins);
         Assert.Single(output.Split('\n'), l => l.StartsWith("Unity Ads video shown"));
+        Do("click General.MainMenuButton", "run 6");
+        Assert.Equal(1, Coins);
     }
 
     [Theory]
