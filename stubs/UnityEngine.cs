@@ -446,8 +446,7 @@ namespace UnityEngine
 
         public static void Frame(float seconds)
         {
-            Send("Awake", b => !b.awoken && (b.awoken = true));
-            Send("Start", b => !b.started && (b.started = true));
+            StartPending();
             fixedTime += seconds * Time.timeScale;
             for (; fixedTime >= 0.02 - 1e-6; fixedTime -= 0.02)
             {
@@ -467,9 +466,17 @@ namespace UnityEngine
             if (pendingLoad is int index) Load(index);
         }
 
+        // The pending Awake and Start, which Unity runs before a script's first frame or physics step.
+        static void StartPending()
+        {
+            Send("Awake", b => !b.awoken && (b.awoken = true));
+            Send("Start", b => !b.started && (b.started = true));
+        }
+
         // OnTriggerEnter or OnTriggerExit on both objects' scripts, each given the other's collider.
         public static void Meet(GameObject a, GameObject b, bool enter)
         {
+            StartPending();
             string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
             Send(message, _ => true, a, b.GetComponent<Collider>());
             Send(message, _ => true, b, a.GetComponent<Collider>());

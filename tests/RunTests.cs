@@ -44,8 +44,10 @@ public class RunTests : Play
     [Fact]
     public void R3_SpawnsCoinsMagnetsBoostsAndHealth()
     {
-        Do("load 1", "run 5.1");
+        Do("load 1", "run 5");
         Assert.Equal(4, Count("coins(Clone)"));
+        Do("touch coins");
+        Assert.Equal(1, PlayerController.coins);
         Do("run 10");
         Assert.Equal(2, Count("magnet1(Clone)"));
         Do("touch barrier", "touch barrier", "touch barrier", "touch barrier", "run 15");
