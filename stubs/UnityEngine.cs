@@ -478,8 +478,8 @@ namespace UnityEngine
         {
             StartPending();
             string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
-            Send(message, _ => true, a, b.GetComponent<Collider>());
-            Send(message, _ => true, b, a.GetComponent<Collider>());
+            Send(message, null, a, b.GetComponent<Collider>());
+            Send(message, null, b, a.GetComponent<Collider>());
         }
 
         // By default only to scripts whose Start has run, as Unity never updates a script before it.
