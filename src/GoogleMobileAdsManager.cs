@@ -41,7 +41,7 @@ public class GoogleMobileAdsManager : MonoBehaviour
 	{
 		MakeSingleton();
 
-		RegisterDelegateForRewardBasedVideo();
+		if (Instance == this) RegisterDelegateForRewardBasedVideo();
 
 	}
 	//have all ad starts in 1 script / can be changed to indivual ad scripts if wanted
@@ -122,6 +122,7 @@ public class GoogleMobileAdsManager : MonoBehaviour
 	public void DestroyBanner()
 	{
 		LargeBannerView.Destroy();
+		LargeBannerView = null;
 
 
 	}
@@ -201,6 +202,8 @@ public class GoogleMobileAdsManager : MonoBehaviour
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
 		UnRegisterDelegteForInterstitial();
+		// An interstitial is shown once only; the next one is a new object.
+		this.interstitial = null;
 		RequestInterstitial();
 	}
 

@@ -53,10 +53,11 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    // Loads at once; showing it prints and closes it.
+    // Loads at once; showing it prints and closes it. Used once, as the SDK's: once shown, it loads
+    // no other ad.
     public class InterstitialAd
     {
-        bool loaded;
+        bool loaded, spent;
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdOpening;
@@ -67,6 +68,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
+            if (spent) return;
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
@@ -77,6 +79,7 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
+            spent = !(this is RewardBasedVideoAd);
             Console.WriteLine(GetType().Name + " shown");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             Watched();
