@@ -7,6 +7,7 @@ public class Coin : MonoBehaviour
     public static bool magnet;
     public float distance;
     public static float magnettimer;
+    static int countedFrame;
 
     public GameObject effect;
     public GameObject effectpoint;
@@ -42,7 +43,13 @@ public class Coin : MonoBehaviour
         {
             if (magnettimer > 0)
             {
-                magnettimer = magnettimer - Time.deltaTime;
+                // All coins share the one timer, so only the first coin to update in a frame counts
+                // it down.
+                if (countedFrame != Time.frameCount)
+                {
+                    countedFrame = Time.frameCount;
+                    magnettimer = magnettimer - Time.deltaTime;
+                }
                 if (distance < 30.0f)
                 {
                     this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position, Player.transform.position, 1.5f);

@@ -653,6 +653,7 @@ public class General_Script : MonoBehaviour
 	public void PauseButton()
 	{
 		PausePanel.SetActive (true);
+		Time.timeScale = 0;
 		 if (PlayerPrefs.GetInt("ADSUNLOCK") != 1)
 		 {
 			 GoogleMobileAdsManager.Instance.Show_LargeBanner();

@@ -38,6 +38,8 @@ public class Rides_Script : MonoBehaviour
             Jhoola_Camera.SetActive(false);
             Player_Camera.SetActive(true);
             Coaster_Camera.SetActive(false);
+            JoystickController.SetActive(true);
+            DestinationButton.SetActive(true);
         }
 
         if (Coaster_Camera.activeInHierarchy)
@@ -168,6 +170,7 @@ public class Rides_Script : MonoBehaviour
     {
         goljhoola = true;
         Player_Camera.SetActive(false);
+        Jhoola_Camera.SetActive(true);
         Ride_Panel.SetActive(false);
         JoystickController.SetActive(false);
         DestinationButton.SetActive(false);

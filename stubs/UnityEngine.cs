@@ -160,6 +160,7 @@ namespace UnityEngine
     {
         public static float deltaTime;
         public static float timeScale = 1;
+        public static int frameCount;
     }
 
     // Lives in memory for the program's run.
@@ -446,6 +447,7 @@ namespace UnityEngine
 
         public static void Frame(float seconds)
         {
+            Time.frameCount++;
             StartPending();
             fixedTime += seconds * Time.timeScale;
             for (; fixedTime >= 0.02 - 1e-6; fixedTime -= 0.02)

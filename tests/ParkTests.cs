@@ -114,6 +114,10 @@ public class ParkTests : Play
         Assert.True(Get<Animation>("Rides_Script.Roller").IsPlaying("Take 001"));
         Do("press Escape");
         Assert.True(Camera.activeInHierarchy);
+        Assert.True(Shown("JoystickController") && Shown("DestinationButton"));
+        PlayerPrefs.SetInt("totalcoins", 10);
+        Do("touch circle", "click General_Script.Ride_Function");
+        Assert.True(Shown("Jhoola_Camera"));
         Do("touch jhoola", "click General_Script.ExitRidePanel");
         Assert.False(Shown("Ride_Panel"));
     }
@@ -123,9 +127,11 @@ public class ParkTests : Play
     {
         string paused = Output("click General_Script.PauseButton");
         Assert.True(Shown("PausePanel"));
+        Assert.Equal(0, Time.timeScale);
         Assert.Contains("banner MediumRectangle shown", paused);
         Do("click General_Script.ResumeButtob");
         Assert.False(Shown("PausePanel"));
+        Assert.Equal(1, Time.timeScale);
 
         Get<Animation>("General_Script.man").Play("laying");
         Do("run 0.02");

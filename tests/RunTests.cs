@@ -65,12 +65,13 @@ public class RunTests : Play
         Assert.True(GameObject.FindGameObjectWithTag("coinsound").GetComponent<AudioSource>().isPlaying);
         Assert.NotNull(Find("effect(Clone)"));
 
-        Do("run 0.04", "touch magnet1");
+        // With several coins about, the magnet still lasts its 10 s.
+        Do("run 5", "touch magnet1");
         Assert.True(Coin.magnet);
         Assert.Equal(10f, Coin.magnettimer);
-        Do("run 4");
+        Do("run 9.9");
         Assert.True(Coin.magnet);
-        Do("run 7");
+        Do("run 0.2");
         Assert.False(Coin.magnet);
 
         PlayerController.distance = 50.5f;
