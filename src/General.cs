@@ -288,7 +288,6 @@ public class General : MonoBehaviour {
             {
                
                 Time.timeScale = 0;
-                Time.timeScale = 0;
                 CompletePanel.SetActive(true);
 
                 // Unlocks level N+1 by writing the key "Level" + (N+1); level 15 unlocks nothing.

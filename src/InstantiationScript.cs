@@ -235,7 +235,7 @@ public class InstantiationScript : MonoBehaviour {
                     Debug.Log("Next3");
                     // Child 10 of the piece that owns the trigger is the attach point where the
                     // next piece begins. Pieces cycle pipe1, pipe2, pipe3 and then repeat.
-                    Instantiate(pipe1, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z), col.gameObject.transform.rotation);
+                    Instantiate(pipe1, col.gameObject.transform.parent.GetChild(10).position, col.gameObject.transform.rotation);
                     previous = col.gameObject.transform.parent.gameObject;
                     points = points + 80.97f;
                     counter = 2;
@@ -243,7 +243,7 @@ public class InstantiationScript : MonoBehaviour {
                 }
                 else if (counter == 2)
                 {
-                    Instantiate(pipe2, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z), col.gameObject.transform.rotation);
+                    Instantiate(pipe2, col.gameObject.transform.parent.GetChild(10).position, col.gameObject.transform.rotation);
                     previous = col.gameObject.transform.parent.gameObject;
                     points = points + 80.97f;
                     counter = 3;
@@ -252,7 +252,7 @@ public class InstantiationScript : MonoBehaviour {
 
                 else if (counter == 3)
                 {
-                    Instantiate(pipe3, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z), col.gameObject.transform.rotation);
+                    Instantiate(pipe3, col.gameObject.transform.parent.GetChild(10).position, col.gameObject.transform.rotation);
                     previous = col.gameObject.transform.parent.gameObject;
                     counter = 1;
 
@@ -268,7 +268,7 @@ public class InstantiationScript : MonoBehaviour {
                 {
                     if (counter == 1)
                     {
-                        Instantiate(pipe1, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z), col.gameObject.transform.rotation);
+                        Instantiate(pipe1, col.gameObject.transform.parent.GetChild(10).position, col.gameObject.transform.rotation);
                         previous = col.gameObject.transform.parent.gameObject;
                         points = points + 80.97f;
                         counter = 2;
@@ -276,7 +276,7 @@ public class InstantiationScript : MonoBehaviour {
                     }
                     else if (counter == 2)
                     {
-                        Instantiate(pipe2, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z), col.gameObject.transform.rotation);
+                        Instantiate(pipe2, col.gameObject.transform.parent.GetChild(10).position, col.gameObject.transform.rotation);
                         previous = col.gameObject.transform.parent.gameObject;
                         points = points + 80.97f;
                         counter = 3;
@@ -285,7 +285,7 @@ public class InstantiationScript : MonoBehaviour {
 
                     else
                     {
-                        Instantiate(pipe3, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z), col.gameObject.transform.rotation);
+                        Instantiate(pipe3, col.gameObject.transform.parent.GetChild(10).position, col.gameObject.transform.rotation);
                         previous = col.gameObject.transform.parent.gameObject;
                         counter = 1;
 
@@ -295,7 +295,7 @@ public class InstantiationScript : MonoBehaviour {
                 if(instantiatepool == true)
                 {
 
-                    Instantiate(pool, new Vector3(col.gameObject.transform.parent.transform.GetChild(10).transform.position.x, col.gameObject.transform.parent.transform.GetChild(10).transform.position.y -3, col.gameObject.transform.parent.transform.GetChild(10).transform.position.z + 10), col.gameObject.transform.parent.transform.GetChild(10).rotation);
+                    Instantiate(pool, new Vector3(col.gameObject.transform.parent.GetChild(10).position.x, col.gameObject.transform.parent.GetChild(10).position.y -3, col.gameObject.transform.parent.GetChild(10).position.z + 10), col.gameObject.transform.parent.GetChild(10).rotation);
                     poolbool = true;
 
                 }

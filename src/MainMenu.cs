@@ -103,7 +103,7 @@ public class MainMenu : MonoBehaviour
 
         // Applies the slider's starting value so the volume matches the slider before the player
         // touches it.
-        AudioListener.volume = Volume.GetComponent<Slider>().value;
+        AudioListener.volume = Volume.value;
 
 
         // A level unlocks when its "LevelN" key holds 1; a missing key reads as 0 and leaves the
@@ -283,7 +283,6 @@ public class MainMenu : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Level3") == 1)
         {
-            leveltoload = 1;
             leveltoload = 1;
             levelNumber = 3;
             endless = false;
@@ -500,7 +499,6 @@ public class MainMenu : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Level14") == 1)
         {
-            leveltoload = 1;
             leveltoload = 1;
             levelNumber = 14;
             endless = false;

@@ -88,11 +88,11 @@ public class PlayerController : MonoBehaviour {
             if (Boost.booster == true)
             {
                 Debug.Log("double");
-                distance += ((((Time.deltaTime)) * 5));
+                distance += Time.deltaTime * 5;
             }
             else
             {
-                distance += ((Time.deltaTime));
+                distance += Time.deltaTime;
             }
         }
 
