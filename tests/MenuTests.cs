@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : Play
 {
     [Fact]
-    public void M1_PanelsOpenAndClose()
+    public void PanelsOpenAndClose()
     {
         foreach (var (open, back, panel) in new[] { ("play", "ModeBack", "Modepnel"), ("settingsbutton", "SettingsBack", "settingspanel"),
             ("shopButton", "ShopBack", "ShopPanel"), ("ShopButton", "ShopBack", "ShopPanel"), ("Upgrade", "UGback", "UpgradesPanel"), ("QuitButton", "QuitNo", "quitpanel") })
@@ -22,7 +22,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M2_VolumeFollowsTheSlider()
+    public void VolumeFollowsTheSlider()
     {
         Do("click MainMenu.ChangeVolume 0.3");
         Assert.Equal(0.3f, AudioListener.volume);
@@ -31,7 +31,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M3_LevelListShowsGoalsAndUnlocks()
+    public void LevelListShowsGoalsAndUnlocks()
     {
         Do("click MainMenu.Level2");
         Assert.Contains("20 coins", Get<UnityEngine.UI.Text>("MainMenu.LevelText").text);
@@ -50,7 +50,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M4_EndlessRunLaysPipesAndNeverThePool()
+    public void EndlessRunLaysPipesAndNeverThePool()
     {
         Do("click MainMenu.EndlessMode", "run 0.1");
         Assert.Equal(4, Application.loadedLevel);
@@ -63,7 +63,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M5_LevelsModeOpensTheParkSelection()
+    public void LevelsModeOpensTheParkSelection()
     {
         Do("click MainMenu.LevelsMode", "run 6");
         Assert.Equal(5, Application.loadedLevel);
@@ -71,7 +71,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M6_LinksOpenAndQuitQuits()
+    public void LinksOpenAndQuitQuits()
     {
         string links = Output("click MainMenu.privacy", "click MainMenu.Rateus", "click MainMenu.MoreGames");
         Assert.Contains("OpenURL https://privacy.example/privacy-policy/", links);
@@ -82,7 +82,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M7_BannersShowAndHide()
+    public void BannersShowAndHide()
     {
         Do("click MainMenu.Show_LargeBannner", "click MainMenu.Show_SmallBannner");
         Assert.True(GoogleMobileAdsManager.Instance.LargeBannerView.shown);
@@ -93,7 +93,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M8_UpgradesSpendCoinsOnlyWhenThereAreEnough()
+    public void UpgradesSpendCoinsOnlyWhenThereAreEnough()
     {
         Assert.Equal(5f, PlayerPrefs.GetFloat("boosttimer"));
         PlayerPrefs.SetInt("totalcoins", 450);
@@ -107,14 +107,14 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M9_ShareStartsTheShareSheet()
+    public void ShareStartsTheShareSheet()
     {
         string shared = Output("click Share.shareText");
         Assert.Contains("startActivity setAction ACTION_SEND | setType text/plain | putExtra EXTRA_SUBJECT Water Park Slide Acventure | putExtra EXTRA_TEXT Try This", shared);
     }
 
     [Fact]
-    public void L1_LoadingFillsForFiveSecondsThenOpensTheScene()
+    public void LoadingFillsForFiveSecondsThenOpensTheScene()
     {
         string menu = Output("click MainMenu.LevelsMode", "run 2.52");
         Assert.Equal(2, Application.loadedLevel);
@@ -131,7 +131,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void P1_CharactersAreChosenBoughtAndPlayed()
+    public void CharactersAreChosenBoughtAndPlayed()
     {
         Do("click MainMenu.LevelsMode", "run 6", "click Park_Selection.PreviousButtonfunction", "run 0.02");
         Assert.Equal(1, Park_Selection.selected);
@@ -165,14 +165,14 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void P1_BackReturnsToTheMenu()
+    public void BackReturnsToTheMenu()
     {
         Do("click MainMenu.LevelsMode", "run 6", "click Park_Selection.BackButton", "run 0.02");
         Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]
-    public void P2_RewardedVideoPaysWhereverItIsWatched()
+    public void RewardedVideoPaysWhereverItIsWatched()
     {
         Do("click MainMenu.EndlessMode", "run 0.04", "click Endless_Selection.ShowRewardedVideo");
         Assert.Equal(100, Coins);
@@ -183,7 +183,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void A1_OneAdsManagerLoadsShowsAndReloads()
+    public void OneAdsManagerLoadsShowsAndReloads()
     {
         Do("load 0", "load 2", "load 0");
         Assert.Single(Engine.objects, o => o.GetComponent<GoogleMobileAdsManager>() != null);

@@ -10,7 +10,7 @@ public class ParkTests : Play
     static GameObject Camera => Find("SmoothFollowCSharp");
 
     [Fact]
-    public void K1_ChosenCharacterWalksAndTheCameraFollows()
+    public void ChosenCharacterWalksAndTheCameraFollows()
     {
         Assert.Equal(3, Application.loadedLevel);
         Assert.True(Character.activeInHierarchy);
@@ -22,7 +22,7 @@ public class ParkTests : Play
     }
 
     [Fact]
-    public void K2_StandsOpenTheirPanelsAndRidesAreBought()
+    public void StandsOpenTheirPanelsAndRidesAreBought()
     {
         Do("touch tube2");
         Assert.True(Shown("buyTube2"));
@@ -50,7 +50,7 @@ public class ParkTests : Play
     }
 
     [Fact]
-    public void K3_SlidesNeedARideAndStartTheRunWithIt()
+    public void SlidesNeedARideAndStartTheRunWithIt()
     {
         Do("touch slide1", "run 0.02");
         Assert.True(Shown("Cant_RidePanel1"));
@@ -70,7 +70,7 @@ public class ParkTests : Play
     }
 
     [Fact]
-    public void K4_DestinationsAimTheArrowAndLightTheirEffect()
+    public void DestinationsAimTheArrowAndLightTheirEffect()
     {
         Do("click General_Script.Destination_Button");
         Assert.True(Shown("Destination_Panel"));
@@ -90,7 +90,7 @@ public class ParkTests : Play
     }
 
     [Fact]
-    public void K5_RidesCostTenCoinsAndSwitchCameras()
+    public void RidesCostTenCoinsAndSwitchCameras()
     {
         Do("touch tea");
         Assert.True(Shown("Ride_Panel"));
@@ -123,7 +123,7 @@ public class ParkTests : Play
     }
 
     [Fact]
-    public void K6_PauseResumeLeaveAndSplashWhileLaying()
+    public void PauseResumeLeaveAndSplashWhileLaying()
     {
         string paused = Output("click General_Script.PauseButton");
         Assert.True(Shown("PausePanel"));

@@ -8,7 +8,7 @@ public class RunTests : Play
     static GameObject Rider => Find("Rider");
 
     [Fact]
-    public void R1_RideMovesCountsAndSteers()
+    public void RideMovesCountsAndSteers()
     {
         Do("load 1", "run 1");
         Assert.InRange(PlayerController.distance, 0.99f, 1.05f);
@@ -27,7 +27,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R2_NextLaysPipesInTurnAndPreviousRemovesThePieceBehind()
+    public void NextLaysPipesInTurnAndPreviousRemovesThePieceBehind()
     {
         Do("load 1");
         GameObject start = Find("start");
@@ -42,7 +42,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R3_SpawnsCoinsMagnetsBoostsAndHealth()
+    public void SpawnsCoinsMagnetsBoostsAndHealth()
     {
         Do("load 1", "run 5");
         Assert.Equal(4, Count("coins(Clone)"));
@@ -58,7 +58,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R4_CoinsMagnetAndDistanceBonus()
+    public void CoinsMagnetAndDistanceBonus()
     {
         Do("load 1", "touch coins");
         Assert.Equal(1, PlayerController.coins);
@@ -87,7 +87,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R4_MagnetPullsNearCoinsIn()
+    public void MagnetPullsNearCoinsIn()
     {
         Do("load 1", "touch magnet1", "run 0.4");
         GameObject coin = Find("coins(Clone)");
@@ -95,7 +95,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R5_BoostFivefoldDistanceForItsTime()
+    public void BoostFivefoldDistanceForItsTime()
     {
         Do("load 1", "touch flash", "run 1");
         Assert.InRange(PlayerController.distance, 5f, 5.2f);
@@ -106,7 +106,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R6_ShieldTurnsObstaclesOffForThreeSeconds()
+    public void ShieldTurnsObstaclesOffForThreeSeconds()
     {
         Do("load 1", "touch Shield", "run 0.1");
         Assert.Throws<System.InvalidOperationException>(() => Do("touch barrier"));
@@ -117,7 +117,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R7_BarrierHurtsAndSlowsHealthHealsAndFails()
+    public void BarrierHurtsAndSlowsHealthHealsAndFails()
     {
         Do("load 1", "touch barrier", "run 0.1");
         Assert.True(Find("hitsound").GetComponent<AudioSource>().isPlaying);
@@ -135,7 +135,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R8_HazardFailsTheRunOnce()
+    public void HazardFailsTheRunOnce()
     {
         string output = Output("load 1", "touch coins", "touch duzz", "run 1");
         Assert.True(Shown("FailedPanel"));
@@ -150,7 +150,7 @@ public class RunTests : Play
     [InlineData(1)]
     [InlineData(2)]
     [InlineData(3)]
-    public void R9_LevelGoalLaysThePoolAndTheFinishCompletesIt(int level)
+    public void LevelGoalLaysThePoolAndTheFinishCompletesIt(int level)
     {
         if (level > 1) PlayerPrefs.SetInt("Level" + level, 1);
         Do("load 0", "click MainMenu.Level" + level, "click MainMenu.FinalPlay", "run 6", "run 1");
@@ -180,7 +180,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R9_TimeLevelsAreOneFourSevenTenThirteen()
+    public void TimeLevelsAreOneFourSevenTenThirteen()
     {
         Do("load 1");
         foreach (int level in new[] { 5, 7 })
@@ -196,7 +196,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R10_PauseResumeRestartAndLeave()
+    public void PauseResumeRestartAndLeave()
     {
         Do("load 1", "click General.PauseButton");
         Assert.True(Shown("Pausepanel"));
@@ -219,7 +219,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void R11_LooksFollowTheSaveAndTurn()
+    public void LooksFollowTheSaveAndTurn()
     {
         PlayerPrefs.SetInt("character", 2);
         PlayerPrefs.SetInt("ride", 3);
